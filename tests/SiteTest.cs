@@ -13,6 +13,7 @@ public abstract class SiteTest
 {
     static SiteTest()
     {
+        // The application root a host gives, so System.Web reads its settings while a request is set.
         AppDomain.CurrentDomain.SetData(".appVPath", "/");
         AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
     }
