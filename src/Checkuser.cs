@@ -130,8 +130,11 @@ public class Checkuser
             HttpContext.Current.Session["username"] = username;
             HttpContext.Current.Session["userid"] = userid;
             // Session.Timeout is in minutes, so expdate 1 gives 60 minutes. In this branch expdate
-            // effectively counts hours, not days.
-            HttpContext.Current.Session.Timeout = (System.Convert.ToInt32(expdate)) * 60;
+            // effectively counts hours, not days; with 0 the session keeps its default timeout.
+            if (expdate != 0)
+            {
+                HttpContext.Current.Session.Timeout = (System.Convert.ToInt32(expdate)) * 60;
+            }
         }
         // True only when a cookie was written; the session branch returns false even though the
         // login was stored.
