@@ -119,7 +119,7 @@ public class Checkuser
             // it carries no expiry and lives until the browser closes.
             if (expdate != 0)
             {
-                cookie.Expires = System.DateTime.Now.AddDays(System.Convert.ToInt32(expdate));
+                cookie.Expires = System.DateTime.Now.AddDays(expdate);
             }
             HttpContext.Current.Response.Cookies.Add(cookie);
             returnflags = true;
@@ -133,7 +133,7 @@ public class Checkuser
             // effectively counts hours, not days; with 0 the session keeps its default timeout.
             if (expdate != 0)
             {
-                HttpContext.Current.Session.Timeout = (System.Convert.ToInt32(expdate)) * 60;
+                HttpContext.Current.Session.Timeout = expdate * 60;
             }
         }
         // True only when a cookie was written; the session branch returns false even though the
