@@ -73,15 +73,15 @@ public class Checkuser
     /// <returns></returns>
     public int Get_checkuser(string Username, string Passwords, bool flags)
     {
-        UserBLL dal = new UserBLL();
+        UserBLL bll = new UserBLL();
         
         // A returned ID of 0 means the name and password were rejected.
-        int UserID= dal.chkAdminLogin(Username, Passwords);
+        int UserID= bll.chkAdminLogin(Username, Passwords);
         if (UserID!= 0)
         {
             // flags only controls whether the last login time is updated; the fields are set
             // either way.
-            if (flags) dal.UpLogin(UserID);//更新会员最后一次登陆时间
+            if (flags) bll.UpLogin(UserID);//更新会员最后一次登陆时间
             this.username = Username;
             this.userid = UserID;
             return 1;

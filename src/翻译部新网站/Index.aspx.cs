@@ -14,11 +14,11 @@ namespace 翻译部新网站
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            NewsBLL dal = new NewsBLL();
+            NewsBLL bll = new NewsBLL();
             
             // Five newest rows of category 2 by Adddate, with Summary and Adddate added to the
             // returned columns.
-            newlist.DataSource = dal.GetList(5, "ClassId=2", "Adddate desc", ",Summary,Adddate");
+            newlist.DataSource = bll.GetList(5, "ClassId=2", "Adddate desc", ",Summary,Adddate");
             newlist.DataBind();
         }
     }
